@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class QuitScript : MonoBehaviour
+{
+    public void QuitGame()
+    {
+        // This does nothing in the editor.
+        Application.Quit();
+    }
+}
