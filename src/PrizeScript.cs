@@ -10,9 +10,9 @@ public class PrizeScript : MonoBehaviour
 
         shop = GameObject.FindGameObjectWithTag("Shop").GetComponent<ShopController>();
 
-        // Stored counts are loaded only once Prize1 has ever been bought, and the object name
-        // decides which key is read.
-        if(PlayerPrefs.HasKey("Prize1TimesPurchased"))
+        // A stored count is loaded when this prize's own key exists, and the object name decides
+        // which key is read.
+        if(PlayerPrefs.HasKey(gameObject.name + "TimesPurchased"))
         {
             if(gameObject.name == "Prize1"){
                 timesPurchased = PlayerPrefs.GetInt("Prize1TimesPurchased");

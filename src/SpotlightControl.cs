@@ -74,27 +74,60 @@ public class SpotlightControl : MonoBehaviour
     public void SpiralCounterClockwise(){
         spirallingCounterClockwise = true;
         spirallingClockwise = false;
+
+        // The mirror of SpiralClockwise: light7 is lit from 1 s to 2 s and light0 last.
+        StartCoroutine(TurnOnLightAfterSeconds(light7, 1, defaultLightIntensity));
+        StartCoroutine(TurnOnLightAfterSeconds(light6, 2, defaultLightIntensity));
+        StartCoroutine(TurnOnLightAfterSeconds(light5, 3, defaultLightIntensity));
+        StartCoroutine(TurnOnLightAfterSeconds(light4, 4, defaultLightIntensity));
+        StartCoroutine(TurnOnLightAfterSeconds(light3, 5, defaultLightIntensity));
+        StartCoroutine(TurnOnLightAfterSeconds(light2, 6, defaultLightIntensity));
+        StartCoroutine(TurnOnLightAfterSeconds(light1, 7, defaultLightIntensity));
+        StartCoroutine(TurnOnLightAfterSeconds(light0, 8, defaultLightIntensity));
+
+        StartCoroutine(TurnOffLightAfterSeconds(light7, 2));
+        StartCoroutine(TurnOffLightAfterSeconds(light6, 3));
+        StartCoroutine(TurnOffLightAfterSeconds(light5, 4));
+        StartCoroutine(TurnOffLightAfterSeconds(light4, 5));
+        StartCoroutine(TurnOffLightAfterSeconds(light3, 6));
+        StartCoroutine(TurnOffLightAfterSeconds(light2, 7));
+        StartCoroutine(TurnOffLightAfterSeconds(light1, 8));
+        StartCoroutine(TurnOffLightAfterSeconds(light0, 9));
+
+        StartCoroutine(SpiralCounterClockwiseLoop(10));
     }
 
     public void FlashSequence(int timesToFlash){
-
+        // All eight lights are on together for a second, then off for a second, once per flash.
+        Light[] lights = {light0, light1, light2, light3, light4, light5, light6, light7};
+        for(int i = 0; i < timesToFlash; i++){
+            foreach(Light light in lights){
+                StartCoroutine(TurnOnLightAfterSeconds(light, i * 2, defaultLightIntensity));
+                StartCoroutine(TurnOffLightAfterSeconds(light, i * 2 + 1));
+            }
+        }
     }
 
     public void JackpotLightSequence(){
-        
+        FlashSequence(5);
     }
 
     /// <summary>
-    /// Waits the given number of seconds, then starts the next clockwise spiral.
+    /// Waits the given number of seconds, then starts the next clockwise spiral unless the direction
+    /// has changed meanwhile.
     /// </summary>
     IEnumerator SpiralClockwiseLoop(float seconds){
         yield return new WaitForSeconds(seconds);
-        SpiralClockwise();
+        if(spirallingClockwise){
+            SpiralClockwise();
+        }
     }
 
     IEnumerator SpiralCounterClockwiseLoop(float seconds){
         yield return new WaitForSeconds(seconds);
-        SpiralCounterClockwise();
+        if(spirallingCounterClockwise){
+            SpiralCounterClockwise();
+        }
     }
 
     /// <summary>
