@@ -76,23 +76,11 @@ public class SpotlightControl : MonoBehaviour
         spirallingClockwise = false;
 
         // The mirror of SpiralClockwise: light7 is lit from 1 s to 2 s and light0 last.
-        StartCoroutine(TurnOnLightAfterSeconds(light7, 1, defaultLightIntensity));
-        StartCoroutine(TurnOnLightAfterSeconds(light6, 2, defaultLightIntensity));
-        StartCoroutine(TurnOnLightAfterSeconds(light5, 3, defaultLightIntensity));
-        StartCoroutine(TurnOnLightAfterSeconds(light4, 4, defaultLightIntensity));
-        StartCoroutine(TurnOnLightAfterSeconds(light3, 5, defaultLightIntensity));
-        StartCoroutine(TurnOnLightAfterSeconds(light2, 6, defaultLightIntensity));
-        StartCoroutine(TurnOnLightAfterSeconds(light1, 7, defaultLightIntensity));
-        StartCoroutine(TurnOnLightAfterSeconds(light0, 8, defaultLightIntensity));
-
-        StartCoroutine(TurnOffLightAfterSeconds(light7, 2));
-        StartCoroutine(TurnOffLightAfterSeconds(light6, 3));
-        StartCoroutine(TurnOffLightAfterSeconds(light5, 4));
-        StartCoroutine(TurnOffLightAfterSeconds(light4, 5));
-        StartCoroutine(TurnOffLightAfterSeconds(light3, 6));
-        StartCoroutine(TurnOffLightAfterSeconds(light2, 7));
-        StartCoroutine(TurnOffLightAfterSeconds(light1, 8));
-        StartCoroutine(TurnOffLightAfterSeconds(light0, 9));
+        Light[] lights = {light7, light6, light5, light4, light3, light2, light1, light0};
+        for(int i = 0; i < lights.Length; i++){
+            StartCoroutine(TurnOnLightAfterSeconds(lights[i], i + 1, defaultLightIntensity));
+            StartCoroutine(TurnOffLightAfterSeconds(lights[i], i + 2));
+        }
 
         StartCoroutine(SpiralCounterClockwiseLoop(10));
     }
