@@ -42,7 +42,8 @@ public static class Program
                     Slide(words[1], Number(words[2]));
                     break;
                 case "wait":
-                    for(int i = 0; i < Math.Round(Number(words[1]) / Engine.step) && !Engine.quitting; i++){
+                    double frames = Math.Round(Number(words[1]) / Engine.step);
+                    for(int i = 0; i < frames && !Engine.quitting; i++){
                         Engine.Frame();
                     }
                     break;

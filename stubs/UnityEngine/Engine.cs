@@ -71,8 +71,9 @@ namespace UnityEngine
                     Advance(routine);
                 }
             }
-            objects.RemoveAll(o => o.destroyAt <= time + 1e-6);
-            routines.RemoveAll(r => !objects.Contains(r.owner.gameObject));
+            if(objects.RemoveAll(o => o.destroyAt <= time + 1e-6) > 0){
+                routines.RemoveAll(r => !objects.Contains(r.owner.gameObject));
+            }
         }
 
         static List<Component> Live(bool started)
