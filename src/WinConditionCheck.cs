@@ -15,6 +15,7 @@ public class WinConditionCheck : MonoBehaviour
 
     void Start()
     {
+        CheckWin();
         // Missing keys read as 0, so a fresh save counts as nothing bought.
         prize1Bought = PlayerPrefs.GetInt("Prize1TimesPurchased");
         prize2Bought = PlayerPrefs.GetInt("Prize2TimesPurchased");
@@ -23,12 +24,11 @@ public class WinConditionCheck : MonoBehaviour
         if (prize1Bought >= 1 && prize2Bought >= 1 && prize3Bought >= 1)
         {
             hasWon = true;
-            // With HasWon already stored here, the CheckWin call below returns without showing the
-            // prompt or adding coins.
+            // CheckWin above has already granted a new win, so storing HasWon here only keeps it
+            // from being granted again.
             PlayerPrefs.SetInt("HasWon", 1);
             PlayerPrefs.Save();
         }
-        CheckWin();
     }
 
     public void CheckWin()
