@@ -37,7 +37,7 @@ public class MenuCoinSpawner : MonoBehaviour
         else{coinToBeSpawned = coin1Prefab;}
 
         Vector3 spawnLocation = new Vector3(Random.Range(leftSpawnLimitX, rightSpawnLimitX), Random.Range(lowerSpawnLimitY, upperSpawnLimitY), Random.Range(leftSpawnLimitZ, rightSpawnLimitZ));
-        recentlySpawnedCoin = Instantiate(coinToBeSpawned  as GameObject, spawnLocation, Quaternion.identity);
+        recentlySpawnedCoin = Instantiate(coinToBeSpawned, spawnLocation, Quaternion.identity);
         // Each menu coin removes itself after secondsToDie, which stops them piling up.
         Destroy(recentlySpawnedCoin, secondsToDie);
     }

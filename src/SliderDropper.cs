@@ -43,7 +43,7 @@ public class SliderDropper : MonoBehaviour
                 gameManager.playerCoinCount -= 1;
                 gameManager.SaveGame();
 
-                GameObject newCoinObject = Instantiate(coin1 as GameObject, gameObject.transform.position, Quaternion.identity);
+                GameObject newCoinObject = Instantiate(coin1, gameObject.transform.position, Quaternion.identity);
                 // This fixed rotation lays the spawned coin flat.
                 newCoinObject.transform.eulerAngles = new Vector3(270,0,90);
 
