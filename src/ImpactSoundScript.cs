@@ -49,6 +49,6 @@ public class ImpactSoundScript : MonoBehaviour
         }
         // Each impact above the threshold creates a new sound object, and nothing here ever
         // destroys it.
-        GameObject newSound = Instantiate(sound);
+        Instantiate(sound);
     }
 }
